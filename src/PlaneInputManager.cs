@@ -87,6 +87,7 @@ public class PlaneInputManager : MonoBehaviour
 		
 		if(Vector3.Distance(player.transform.position,waypoints[currentWaypointCount].transform.position)<30&&currentWaypointCount<waypoints.Length-1)
 		{
+			incWaypointCount();
 		}
 
 		// Keeps the knob within local 1..1.32 on both axes. With the centre at 1.16 the stick
