@@ -104,7 +104,7 @@ public static class Scenes {
 		Make("wheel", jet, "wheel").AddComponent<WheelCollider>();
 
 		var end = Make("end point", null, "end");
-		end.transform.position = new Vector3(0, 0, 1000);
+		end.transform.position = new Vector3(0, 0, 920);
 		input.waypoints = new GameObject[5];
 		for (int w = 0; w < 4; w++) {
 			input.waypoints[w] = Make("waypoint" + (w + 1));
