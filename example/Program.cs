@@ -65,7 +65,7 @@ public static class Launcher {
 
 	// A click reaches the scene's script only through an active button that is enabled.
 	static void Tap(string name) {
-		if (Engine.Objects.Any(o => o.name == name && o.activeInHierarchy && o.GetComponent<tk2dUIItem>() != null && o.GetComponent<tk2dUIItem>().enabled))
+		if (Engine.Objects.Any(o => o.name == name && o.activeInHierarchy && o.GetComponent<tk2dUIItem>()?.enabled == true))
 			MainCamera().SendMessage(name);
 		else
 			Console.WriteLine("no button " + name + " takes a click");

@@ -35,31 +35,33 @@ namespace UnityEngine {
 			Objects = new List<GameObject>();
 			builders[Scene]();
 			Console.WriteLine("scene loaded: " + Scene);
-			Each("Awake");
+			Each(Behaviours(), "Awake");
 		}
 
-		static IEnumerable<MonoBehaviour> Behaviours() {
+		static List<MonoBehaviour> Behaviours() {
 			return Objects.SelectMany(o => o.components).OfType<MonoBehaviour>().ToList();
 		}
 
-		static void Each(string method) {
-			foreach (var b in Behaviours())
+		static void Each(List<MonoBehaviour> behaviours, string method) {
+			foreach (var b in behaviours)
 				if (b.isActiveAndEnabled) Call(b, method);
 		}
 
+		// The scene's objects change only when a scene loads, at the end of the frame.
 		public static void Frame() {
 			Time.deltaTime = FrameTime * Time.timeScale;
-			foreach (var b in Behaviours())
+			var behaviours = Behaviours();
+			foreach (var b in behaviours)
 				if (b.isActiveAndEnabled && !b.started) { b.started = true; Call(b, "Start"); }
 			if (Time.timeScale > 0) {
-				Each("FixedUpdate");
+				Each(behaviours, "FixedUpdate");
 				foreach (var body in Objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components).OfType<Rigidbody>().ToList())
 					body.Step();
 			}
-			Each("Update");
-			foreach (var b in Behaviours())
+			Each(behaviours, "Update");
+			foreach (var b in behaviours)
 				if (b.gameObject.activeInHierarchy) b.RunCoroutines();
-			Each("LateUpdate");
+			Each(behaviours, "LateUpdate");
 			KeysDown.Clear();
 			if (pending != null) LoadPending();
 		}

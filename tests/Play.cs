@@ -31,6 +31,10 @@ public abstract class Play {
 	protected static PlaneInputManager ToLevel1() {
 		ToLevelMenu();
 		Run("tap L1", "frames 2");
+		return Input();
+	}
+
+	protected static PlaneInputManager Input() {
 		return GameObject.FindGameObjectWithTag("MainCamera").GetComponent<PlaneInputManager>();
 	}
 }

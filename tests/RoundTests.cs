@@ -69,7 +69,7 @@ public class RoundTests : Play {
 		Assert.Equal(3, PlayerPrefs.GetInt("LVL1"));
 		Assert.Equal(0, PlayerPrefs.GetInt("LVL1Total"));
 		Run("tap restartGame", "frames 2");
-		input = GameObject.FindGameObjectWithTag("MainCamera").GetComponent<PlaneInputManager>();
+		input = Input();
 		input.wayPointINT = 4;
 		Run("stay runway");
 		Assert.Equal(4, PlayerPrefs.GetInt("LVL1"));
