@@ -65,7 +65,7 @@ public class AeroplaneUserControl2Axis : MonoBehaviour
         }
         else if(throttle >0.8f && throttle < 0.9f)
         {         
-            gameObject.GetComponent<AeroplaneController>().maxEnginePower = 40;
+            gameObject.GetComponent<AeroplaneController>().maxEnginePower = 45;
         }
         aeroplane.Move(roll, pitch,yaw*4, throttle, braking);
     }

@@ -19,6 +19,7 @@ public class PlaneInputManager : MonoBehaviour
 	public float joystickXmax;
 	public float joystickXmin;
 	Vector3 temp;
+	Vector3 stickPosition;//the knob position the stick values were last read from
 	public tk2dTextMesh speed;//ui for    speed
     public tk2dTextMesh altitude;//ui for    altitude
 	public tk2dTextMesh alignment;//ui for    alignment
@@ -93,8 +94,11 @@ public class PlaneInputManager : MonoBehaviour
 		// Keeps the knob within local 1..1.32 on both axes. With the centre at 1.16 the stick
 		// values range over -0.16..+0.16, e.g. x at 1.32 gives horValue 0.16.
 		joystickBtn.transform.localPosition = new Vector3(Mathf.Clamp(joystickBtn.transform.localPosition.x,1,1.32f),Mathf.Clamp(joystickBtn.transform.localPosition.y,1,1.32f),-1);//adjusting the ui position
-		verValue = joystickBtn.transform.localPosition.y-1.16f;//measuring the change of verticle position of the stick
-		horValue = joystickBtn.transform.localPosition.x-1.16f;//measuring the change of horizontal position of the stick
+		if(joystickBtn.transform.localPosition!=stickPosition){//the stick sets the values only when its knob moves, so a button's value holds meanwhile
+			stickPosition = joystickBtn.transform.localPosition;
+			verValue = joystickBtn.transform.localPosition.y-1.16f;//measuring the change of verticle position of the stick
+			horValue = joystickBtn.transform.localPosition.x-1.16f;//measuring the change of horizontal position of the stick
+		}
 		// Shown speed is the rigidbody speed times 4, so 10 units per second displays as 40.
 		speed.text = ((player.GetComponent<AeroplaneUserControl2Axis>().rigidbody.velocity.magnitude)*4).ToString();//ui
         // Height is measured from the start height captured in Start, so the runway start reads 0.

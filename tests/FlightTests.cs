@@ -19,10 +19,11 @@ public class FlightTests : Play {
 		Run("tap joystickReset", "frames 1");
 		Assert.Equal(new Vector3(1.16f, 1.16f, -1), input.joystickBtn.transform.localPosition);
 		Assert.Equal(0, Velocity().x, 4);
-		Run("tap leftHorzValue", "frames 1");
-		Assert.True(Velocity().x < 0);
-		Run("tap downVerzValue", "frames 1");
-		Assert.True(Velocity().y < 0);
+		Run("tap leftHorzValue", "tap downVerzValue", "frames 5");
+		Assert.True(Velocity().x < 0 && Velocity().y < 0);
+		Run("tap resetHorzValue", "tap resetVerzValue", "frames 1");
+		Assert.Equal(0, Velocity().x, 4);
+		Assert.Equal(0, Velocity().y, 4);
 		float speed = Velocity().z;
 		Run("tap brakzValue", "frames 10");
 		Assert.True(Velocity().z < speed);
@@ -34,14 +35,14 @@ public class FlightTests : Play {
 	[Fact]
 	public void ThrottleBandsSetEnginePowerAndLowThrottleForcesBrakingAndDrainsIt() {
 		ToLevel1();
-		foreach (var (throttle, power) in new[] { (0.25f, 15f), (0.35f, 20f), (0.45f, 25f), (0.3f, 25f), (0.55f, 30f), (0.65f, 35f), (0.75f, 40f), (0.85f, 40f), (0.95f, 40f) }) {
+		foreach (var (throttle, power) in new[] { (0.25f, 15f), (0.35f, 20f), (0.45f, 25f), (0.3f, 25f), (0.55f, 30f), (0.65f, 35f), (0.75f, 40f), (0.85f, 45f), (0.95f, 45f) }) {
 			Run("slider " + throttle, "frames 1");
 			Assert.Equal(power, Power());
 		}
 		Run("frames 100");
 		float speed = Velocity().z;
 		Run("slider 0.2", "frames 50");
-		Assert.Equal(38.5f, Power(), 2);
+		Assert.Equal(43.5f, Power(), 2);
 		Assert.True(Velocity().z < speed / 2);
 	}
 
@@ -79,7 +80,7 @@ public class FlightTests : Play {
 		Assert.Equal(input.waypoints[1].transform, arrow.target);
 		Assert.Contains("sound plays: takeoff", Out.ToString());
 		Assert.DoesNotContain("sound plays: landing", Out.ToString());
-		Run("stick 1.16 1.16", "frames 600");
+		Run("stick 1.16 1.16", "frames 500");
 		Assert.Equal("3/4", Text("waypoints"));
 		Assert.Contains("sound plays: landing", Out.ToString());
 		Run("stick 1.16 1", "frames 400", "tap resetSliderInput", "frames 400");
