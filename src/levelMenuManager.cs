@@ -89,7 +89,7 @@ public class levelMenuManager : MonoBehaviour {
 			buttonRef[levelNum].transform.FindChild("ButtonGraphicStar2").transform.gameObject.SetActive(false);
 			buttonRef[levelNum].transform.FindChild("ButtonGraphicStar3").transform.gameObject.SetActive(false);
 		}
-		if(starsAcq>=(float)(((float)totalStar/1.5f))){//star2
+		if(starsAcq>=totalStar/1.5f){//star2
 			buttonRef[levelNum].transform.FindChild("ButtonGraphicStar1").transform.gameObject.SetActive(false);
 			buttonRef[levelNum].transform.FindChild("ButtonGraphicStar2").transform.gameObject.SetActive(true);
 			buttonRef[levelNum].transform.FindChild("ButtonGraphicStar3").transform.gameObject.SetActive(false);
