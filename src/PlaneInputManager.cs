@@ -146,8 +146,8 @@ public class PlaneInputManager : MonoBehaviour
 		StartCoroutine(triggerGameOver(4));//for game win/lose time delay
 	}//for game win/lose camera holding
 	
-	public IEnumerator triggerGameOver(float other){
-		yield return new WaitForSeconds(other);
+	public IEnumerator triggerGameOver(float delay){
+		yield return new WaitForSeconds(delay);
 		triggerGameLose();//trigger game lose message
 	}//for game win/lose time delay
 	
